@@ -166,8 +166,7 @@ namespace Pelberen.Windows.Controls.LineGraph
         }
 
         /// <summary>
-        /// Only the time extremes are recalculated here; the value extremes keep the removed tick's
-        /// values.
+        /// Recalculates the time and value extremes that the removed tick held.
         /// </summary>
         protected override void RemoveItem(int index)
         {
@@ -179,6 +178,8 @@ namespace Pelberen.Windows.Controls.LineGraph
 
             if(this.MaximumTime == removedTick.Time) this.MaximumTime = this.Max(t => t.Time);
             if (this.MinimumTime == removedTick.Time) this.MinimumTime = this.Min(t => t.Time);
+            if (this.MaximumValue == removedTick) this.MaximumValue = this.MaxBy(t => t.Value);
+            if (this.MinimumValue == removedTick) this.MinimumValue = this.MinBy(t => t.Value);
         }
 
 

@@ -24,9 +24,8 @@ namespace Pelberen.Windows.Controls.LineGraph
         public GraphTickCollection Ticks { get { return _ticks; } }
 
         /// <summary>
-        /// Uses the same five-tick lookbehind as TickingLineGraph, but builds the result in
-        /// milliseconds, not seconds. With 10 s of tick time over 2 s received, this returns 5 ms
-        /// instead of 5 s.
+        /// Uses the same five-tick lookbehind as TickingLineGraph. With 10 s of tick time over 2 s
+        /// received, this returns 5 s.
         /// </summary>
         public TimeSpan AverageSimulatedTimePerSecond
         {
@@ -44,7 +43,7 @@ namespace Pelberen.Windows.Controls.LineGraph
                 if (time < TimeSpan.Zero || tickerTime < TimeSpan.Zero)
                     throw new InvalidOperationException("The ticks in the ticks collection were not in the correct chronological order.");
 
-                return TimeSpan.FromMilliseconds(tickerTime.TotalMilliseconds / (time).TotalMilliseconds);
+                return TimeSpan.FromSeconds(tickerTime.TotalSeconds / (time).TotalSeconds);
             }
 
         }

@@ -103,16 +103,16 @@ namespace Pelberen.Windows.Controls.LineGraph
         }
 
         /// <summary>
-        /// Adding a security with an id already present throws from the dictionary, after it is
-        /// already in the list.
+        /// Adding a security with an id already present throws from the dictionary, before it is
+        /// put in the list.
         /// </summary>
         protected void AddSecurity(Security security)
         {
             if (security == null)
                 throw new ArgumentNullException("security");
 
-            _securities.Add(security);
             _securitiesLookup.Add(security.Id, security);
+            _securities.Add(security);
 
             OnSecurityAdded(new SecurityAddedEventArgs(security));
         }
