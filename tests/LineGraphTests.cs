@@ -156,6 +156,12 @@ namespace Tests
 				security.Ticks.Add(new GraphTick(TimeSpan.FromSeconds(i), TimeSpan.FromSeconds(times[i]), 1));
 
 			Assert.Equal(TimeSpan.FromSeconds(5), security.AverageSimulatedTimePerSecond);
+
+			// Ticks received at the same moment give no rate.
+			Security burst = new Security("id", "name");
+			burst.Ticks.Add(new GraphTick(TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(10), 1));
+			burst.Ticks.Add(new GraphTick(TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(20), 1));
+			Assert.Equal(TimeSpan.Zero, burst.AverageSimulatedTimePerSecond);
 		}
 
 		[Fact]

@@ -54,7 +54,8 @@ namespace Pelberen.Windows.Controls.LineGraph
             if (id == null)
                 throw new ArgumentNullException("id");
 
-            return _tickersLookup.ContainsKey(id);
+            lock (_tickers)
+                return _tickersLookup.ContainsKey(id);
         }
 
         /// <summary>

@@ -122,7 +122,8 @@ namespace Pelberen.Windows.Controls.LineGraph
                 if (time < TimeSpan.Zero || tickerTime < TimeSpan.Zero)
                     throw new InvalidOperationException("The ticks in the ticks collection were not in the correct chronological order.");
 
-                // If the received timestamps are equal, this divides by zero seconds.
+                // Ticks received at the same moment give no rate, so no animation starts.
+                if (time == TimeSpan.Zero) return TimeSpan.Zero;
                 return TimeSpan.FromSeconds(tickerTime.TotalSeconds / (time).TotalSeconds);
             }
         }
@@ -179,10 +180,10 @@ namespace Pelberen.Windows.Controls.LineGraph
         }
 
         /// <summary>
-        /// A single tick has zero spread, so a fixed margin of 1 keeps the range from collapsing to
-        /// zero height.
+        /// A single tick, or ticks that all share one value, have zero spread, so a fixed margin of
+        /// 1 keeps the range from collapsing to zero height.
         /// </summary>
-        protected decimal GraphMarginValue { get { return this.Ticks.Count == 1 ? 1m : this.Ticks.ValueSpread * this.GraphMargin; } }
+        protected decimal GraphMarginValue { get { return this.Ticks.Count == 1 || this.Ticks.ValueSpread == 0 ? 1m : this.Ticks.ValueSpread * this.GraphMargin; } }
 
         protected decimal BaseValueInternal
         {
