@@ -183,7 +183,7 @@ namespace Pelberen.Windows.Controls.LineGraph
         /// A single tick, or ticks that all share one value, have zero spread, so a fixed margin of
         /// 1 keeps the range from collapsing to zero height.
         /// </summary>
-        protected decimal GraphMarginValue { get { return this.Ticks.Count == 1 || this.Ticks.ValueSpread == 0 ? 1m : this.Ticks.ValueSpread * this.GraphMargin; } }
+        protected decimal GraphMarginValue { get { return this.Ticks.ValueSpread == 0 ? 1m : this.Ticks.ValueSpread * this.GraphMargin; } }
 
         protected decimal BaseValueInternal
         {
