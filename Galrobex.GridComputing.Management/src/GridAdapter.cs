@@ -25,18 +25,18 @@ namespace Galrobex.GridComputing.Management
 
 		public void AddValue( string id, decimal value )
 		{
-			TimeSpan ticks1 = stopwatch.Elapsed;
+			TimeSpan realInterval = stopwatch.Elapsed;
 			// Scales the real interval by 500,000, so 0.002 real seconds becomes 1,000 simulated
 			// seconds.
-			TimeSpan ticks2 = TimeSpan.FromSeconds( ticks1.TotalSeconds * virtualSecondsPerSecond );
+			TimeSpan virtualInterval = TimeSpan.FromSeconds( realInterval.TotalSeconds * virtualSecondsPerSecond );
 
 			// Each stamp is this interval plus the totals so far, so both times keep rising across
 			// calls.
-			GraphTick tick = new GraphTick( ticks1 + realTimePassed, ticks2 + virtualTimePassed, value );
+			GraphTick tick = new GraphTick( realInterval + realTimePassed, virtualInterval + virtualTimePassed, value );
 			NotifyNewTick( id, tick );
 
-			realTimePassed += ticks1;
-			virtualTimePassed += ticks2;
+			realTimePassed += realInterval;
+			virtualTimePassed += virtualInterval;
 
 			// Restarting makes the next call measure only the time since this value.
 			stopwatch.Reset();
