@@ -18,7 +18,7 @@ namespace Galrobex.GridComputing.Management
 			base.OnStarted(e);
 		}
 
-		static readonly double virtualSecondsPerSecond = 500000;
+		internal static readonly double virtualSecondsPerSecond = 500000;
 
 		TimeSpan realTimePassed = TimeSpan.Zero;
 		TimeSpan virtualTimePassed = TimeSpan.Zero;

@@ -37,9 +37,9 @@ namespace Galrobex.GridComputing.Management
 			var binding = new Binding("Value");
 			binding.Source = TimeSlider;
 			binding.Converter = new DoubleToTimeSpanConverter();
-			// GridAdapter runs 500,000 simulated seconds a real second, so the slider's 100 shows
-			// the last two real minutes.
-			binding.ConverterParameter = TimeSpan.FromSeconds(500000 * 120);
+			// GridAdapter runs virtualSecondsPerSecond simulated seconds a real second, so the
+			// slider's 100 shows the last two real minutes.
+			binding.ConverterParameter = TimeSpan.FromSeconds(GridAdapter.virtualSecondsPerSecond * 120);
 			_adapter.SetBinding(TickerAdapter.GraphDurationProperty, binding);
 
 			string[] args = Environment.GetCommandLineArgs();
