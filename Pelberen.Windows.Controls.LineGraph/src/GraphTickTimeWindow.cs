@@ -129,10 +129,8 @@ namespace Pelberen.Windows.Controls.LineGraph
 			if (MinimumValue.Time < desiredMinimumTime)
 				MinimumValue = _collection.GetMinimumValue(desiredMinimumTime, item.Time);
 
-			TimeSpan desiredMaximumTime = item.Time - _duration;
-
-			if (MaximumValue.Time < desiredMaximumTime)
-				MaximumValue = _collection.GetMaximumValue(desiredMaximumTime, item.Time);
+			if (MaximumValue.Time < desiredMinimumTime)
+				MaximumValue = _collection.GetMaximumValue(desiredMinimumTime, item.Time);
 
 			// The first tick after a clear always becomes both the maximum and the minimum.
 			if (item.Value > MaximumValue.Value || !_valueRangeDefined)
@@ -229,26 +227,18 @@ namespace Pelberen.Windows.Controls.LineGraph
 
 		private IEnumerator<GraphTick> GetWindowEnumerator()
 		{
-			GraphTick item;
             TimeSpan lastTime = _collection[_collection.Count - 1].Time;
             TimeSpan minimumTime = lastTime - _duration;
-            int index;
 
             // If the oldest tick is already within the window, everything is returned.
             if (_collection[0].Time >= minimumTime)
             {
-                using (IEnumerator<GraphTick> e = _collection.GetEnumerator())
-                {
-                    while (e.MoveNext())
-                    {
-                        item = e.Current;
-                        yield return item;
-                    }
-                }
+                foreach (GraphTick item in _collection)
+                    yield return item;
             }
             else
             {
-                for (index = _collection.Count - 1; index >= 0; index--)
+                for (int index = _collection.Count - 1; index >= 0; index--)
                 {
                     var currentItem = _collection[index];
 
@@ -257,10 +247,7 @@ namespace Pelberen.Windows.Controls.LineGraph
                     if (currentItem.Time < minimumTime)
                     {
                         for (; index < _collection.Count; index++)
-                        {
-                            item = _collection[index];
-                            yield return item;
-                        }
+                            yield return _collection[index];
 
                         break;
                     }
