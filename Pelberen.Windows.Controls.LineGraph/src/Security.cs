@@ -44,7 +44,7 @@ namespace Pelberen.Windows.Controls.LineGraph
                     throw new InvalidOperationException("The ticks in the ticks collection were not in the correct chronological order.");
 
                 if (time == TimeSpan.Zero) return TimeSpan.Zero;
-                return TimeSpan.FromSeconds(tickerTime.TotalSeconds / (time).TotalSeconds);
+                return TimeSpan.FromSeconds(tickerTime.TotalSeconds / time.TotalSeconds);
             }
 
         }

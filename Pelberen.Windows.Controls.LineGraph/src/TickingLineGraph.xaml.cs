@@ -124,7 +124,7 @@ namespace Pelberen.Windows.Controls.LineGraph
 
                 // Ticks received at the same moment give no rate, so no animation starts.
                 if (time == TimeSpan.Zero) return TimeSpan.Zero;
-                return TimeSpan.FromSeconds(tickerTime.TotalSeconds / (time).TotalSeconds);
+                return TimeSpan.FromSeconds(tickerTime.TotalSeconds / time.TotalSeconds);
             }
         }
 
@@ -442,7 +442,7 @@ namespace Pelberen.Windows.Controls.LineGraph
             // instead of wall time.
             this._animation.SpeedRatio = this.AverageSimulatedTimePerSecond.TotalSeconds;
 
-            this.GraphLine.BeginAnimation(Canvas.LeftProperty, this._animation, System.Windows.Media.Animation.HandoffBehavior.SnapshotAndReplace);
+            this.GraphLine.BeginAnimation(Canvas.LeftProperty, this._animation, HandoffBehavior.SnapshotAndReplace);
         }
 
         private void EndGraphAnimation()
@@ -453,10 +453,7 @@ namespace Pelberen.Windows.Controls.LineGraph
             this._animation.Completed -= new EventHandler(Animation_Completed);
             this._animation = null;
 
-            DoubleAnimation startPosition = new DoubleAnimation();
-            startPosition.To = 0;
-            startPosition.Duration = TimeSpan.Zero;
-            this.GraphLine.BeginAnimation(Canvas.LeftProperty, this._animation, System.Windows.Media.Animation.HandoffBehavior.SnapshotAndReplace);
+            this.GraphLine.BeginAnimation(Canvas.LeftProperty, null, HandoffBehavior.SnapshotAndReplace);
         }
 
         /// <summary>
@@ -482,7 +479,7 @@ namespace Pelberen.Windows.Controls.LineGraph
         /// </summary>
         private double ValueToHeight(decimal value)
         {
-            double valuesPerHeight = ViewWindow.ActualHeight / (double)(decimal)this.TotalValueSpread;
+            double valuesPerHeight = ViewWindow.ActualHeight / (double)this.TotalValueSpread;
             double yPosition = (double)(this.TopValueInternal - value) * valuesPerHeight;
 
             return yPosition;
