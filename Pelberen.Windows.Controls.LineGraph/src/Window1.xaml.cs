@@ -72,8 +72,8 @@ namespace Pelberen.Windows.Controls.LineGraph
 		{
 			TickerPanel.Children.Add(e.Ticker);
 			// Cells fill row by row; e.g. the sixth chart (count 5) goes to row 1, column 1.
-			int row = (int)(CurrentTickerCount / TotalColumns);
-			int column = (int)(CurrentTickerCount - (row * TotalColumns));
+			int row = CurrentTickerCount / TotalColumns;
+			int column = CurrentTickerCount - row * TotalColumns;
 
 			e.Ticker.SetValue(Grid.RowProperty, row);
 			e.Ticker.SetValue(Grid.ColumnProperty, column);
