@@ -22,9 +22,9 @@ namespace Pelberen.Windows.Controls.LineGraph
 		{
 			InitializeComponent();
 
-			TimeSpan realInterval = TimeSpan.FromDays(1.0);
+			TimeSpan virtualTimePerRealSecond = TimeSpan.FromDays(1.0);
 
-			_adapter = new RandomTickerAdapter(realInterval, TimeSpan.FromSeconds(.5), true, false);
+			_adapter = new RandomTickerAdapter(virtualTimePerRealSecond, TimeSpan.FromSeconds(.5), true, false);
 			_adapter.SecurityAdded += Adapter_SecurityAdded;
 			_adapter.TickerAdded += Adapter_TickerAdded;
 			_adapter.Start();
@@ -34,7 +34,7 @@ namespace Pelberen.Windows.Controls.LineGraph
 			binding.Converter = new DoubleToTimeSpanConverter();
 			// The slider's 100 maps to 120 simulated days, so its default of 10 shows 12 days of
 			// history.
-			binding.ConverterParameter = TimeSpan.FromSeconds(realInterval.TotalSeconds * 120);
+			binding.ConverterParameter = TimeSpan.FromSeconds(virtualTimePerRealSecond.TotalSeconds * 120);
 			_adapter.SetBinding(TickerAdapter.GraphDurationProperty, binding);
 		}
 
